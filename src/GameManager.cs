@@ -183,7 +183,7 @@ public class GameManager : MonoBehaviour
             {
                 Menu = false;
                 MenuUI.active = false;
-                // Opening the menu leaves timeScale as it is; PlayManager also sets it back to 1.
+                // Closing the menu resumes the game, as PlayManager does.
                 Time.timeScale = 1;
                 this.Gun.active = true;
             }
@@ -191,6 +191,7 @@ public class GameManager : MonoBehaviour
             {
                 Menu = true;
                 MenuUI.active = true;
+                Time.timeScale = 0;
                 this.Gun.active = false;
             }
         }

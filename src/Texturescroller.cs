@@ -18,10 +18,10 @@ public class texturescroller : MonoBehaviour
     {
         if (horscroll == true)
         {
-            // The offset grows without limit; at speed 0.5, after 4 s it is 2. Horizontal mode
-            // moves both axes. If both flags are set, the vertical write runs last and wins.
+            // The offset grows without limit; at speed 0.5, after 4 s it is 2. If both flags are
+            // set, the vertical write runs last and wins.
             offset = Time.time * scrollSpeed;
-            rend.material.SetTextureOffset("_MainTex", new Vector2(offset, offset));
+            rend.material.SetTextureOffset("_MainTex", new Vector2(offset, 0));
         }
         if (verscroll == true)
         {
