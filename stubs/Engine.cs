@@ -102,8 +102,7 @@ namespace UnityEngine {
 		static void Remove(GameObject gone) {
 			scene.Remove(gone);
 			kept.Remove(gone);
-			live.Remove(gone);
-			live.RemoveAll(o => o is Component c && c.gameObject == gone);
+			live.RemoveAll(o => o == gone || o is Component c && c.gameObject == gone);
 			routines.RemoveAll(r => r.owner.gameObject == gone);
 		}
 		/// <summary>
