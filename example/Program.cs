@@ -55,7 +55,6 @@ public static class Scenes {
 		manager.AddComponent<Collider>();
 		var game = manager.AddComponent<GameManager>();
 		var player = manager.AddComponent<PlayerManager>();
-		player.HP = player.MaxHP = 5000;
 		player.HPUI = Add<Image>("HPBar");
 		player.GameM = manager;
 		player.CoinPickUpSound = Add<AudioSource>("CoinPickUpSound");
@@ -132,7 +131,7 @@ public static class Scenes {
 	public static void Main() {
 		Register();
 		Application.LoadLevel("splash");
-		Frames(1);
+		do Frames(1); while (Application.loadedLevelName == "splash");
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);

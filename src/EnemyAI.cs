@@ -88,7 +88,7 @@ public class EnemyAI : MonoBehaviour {
 			Alive = false;
 		}
 		FireTime -= Time.deltaTime;
-		if (!(FireTime > 0)) {
+		if (Alive && !(FireTime > 0)) {
 			Instantiate(Bullet, BulletSpawner.position, BulletSpawner.rotation);
 			// Integer Range with an exclusive max gives whole seconds from 1 to 4.
 			FireTime = UnityEngine.Random.Range(1, 5);

@@ -50,8 +50,7 @@ public class GameManager : MonoBehaviour
     public virtual void ResetZRotaion()
     {
         float z = 0;
-        // Zeroes the raw quaternion z component, not the Euler z angle.
-        Player.localRotation = new Quaternion(Player.localRotation.x, Player.localRotation.y, z, Player.localRotation.w);
+        Player.localEulerAngles = new Vector3(Player.localEulerAngles.x, Player.localEulerAngles.y, z);
     }
     public virtual void SoundManager()
     {
@@ -71,7 +70,7 @@ public class GameManager : MonoBehaviour
     }
     public virtual void Save()
     {
-        PlayerPrefs.SetString("LevelToLoad", "LevelToLoad");
+        PlayerPrefs.SetString("LevelToLoad", LevelToLoad);
         // Saved as an int, so any fractional part is dropped.
         PlayerPrefs.SetInt("ZombieToKillInt", (int)ZombieToKillInt);
         PlayerPrefs.SetInt("WaveLevel", WaveLevel);

@@ -93,7 +93,6 @@ public class Gun : MonoBehaviour {
 	}
 	public virtual void AutoFire1(int firing) {
 		if (firing == 1) {
-			FiringSpeed -= Time.deltaTime;
 			if (!(FiringSpeed > 0)) {
 				// While reloading the timer stays at or below zero, so the gun fires on the first
 				// allowed frame after reload.

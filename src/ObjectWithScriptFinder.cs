@@ -26,14 +26,10 @@ public class ObjectWithScriptFinder : MonoBehaviour
     public Camera[] ObjectWithCamera;
     public StringName[] StringName;
     public HingeJoint[] hinges;
-    public ObjectWithScriptFinder()
-    {
-        // Filled once when the object is constructed, so joints created later are never in the
-        // array.
-        this.hinges = FindObjectsOfType(typeof(HingeJoint)) as HingeJoint[];
-    }
     public virtual void Start()
     {
+        // Filled once at Start, so joints created later are never in the array.
+        this.hinges = FindObjectsOfType(typeof(HingeJoint)) as HingeJoint[];
         // ObjectFind needs at least one element.
         ObjectFind[0].DayTime = 1;
     }

@@ -10,6 +10,7 @@ public class splash : MonoBehaviour
     // Use this for initialization
     public virtual IEnumerator Start()
     {
+        yield return new WaitForSeconds(WaitTime);
         // Start resumes after this yield only once the scene has finished loading.
         AsyncOperation async = Application.LoadLevelAsync(LevelToLoad);
         yield return async;

@@ -163,9 +163,8 @@ public class JobTests {
 		game.PlayManager();
 		Assert.Equal(1, Time.timeScale);
 		game.Player.localEulerAngles = new Vector3(10, 20, 30);
-		var turned = game.Player.localRotation;
 		game.ResetZRotaion();
-		Assert.Equal(new Quaternion(turned.x, turned.y, 0, turned.w), game.Player.localRotation);
+		Assert.Equal(new Vector3(10, 20, 0), game.Player.localEulerAngles);
 		game.Reset();
 		Assert.Equal((20f, 0, 0), (game.ZombieToKillInt, game.WaveLevel, game.Score));
 	}
@@ -284,8 +283,12 @@ public class JobTests {
 		Frames(240);
 		Assert.Equal(35, gun.Ammo);
 		Spawn(game);
-		Frames(60);
-		Assert.True(gun.Ammo < 35);
+		Frames(1);
+		Assert.Equal(34, gun.Ammo);
+		// The next shot waits out the whole 0.1 s cooldown.
+		Frames(4);
+		Assert.Equal(34, gun.Ammo);
+		Frames(55);
 		Assert.Equal(1, game.Score);
 	}
 
@@ -399,6 +402,8 @@ public class JobTests {
 		var game = Wave();
 		PlayerPrefs.SetInt("WaveLevel", 7);
 		var zombie = Spawn(game).GetComponent<EnemyAI>();
+		// Out of the gun's line, so it lives to fire.
+		zombie.transform.position = new Vector3(5, 0.6f, 12);
 		Frames(1);
 		Assert.Equal(0.7f, zombie.Agent.speed);
 		zombie.HP = 25;
@@ -431,7 +436,10 @@ public class JobTests {
 		Assert.False(zombie.Agent.enabled);
 		Assert.Equal("Untagged", zombie.gameObject.tag);
 		Assert.True(zombie.Ani.GetBool("die"));
-		Frames(290);
+		for (int i = 0; i < 290; i++) {
+			Frames(1);
+			Assert.Equal(0, Count("Enemybullet"));
+		}
 		Assert.Equal(0, Count("coin"));
 		Frames(20);
 		Assert.Null(GameObject.Find("Zombie0(Clone)"));
@@ -565,7 +573,7 @@ public class JobTests {
 	[Fact]
 	public void SplashLoadsItsLevel() {
 		Application.LoadLevel("splash");
-		Frames(2);
+		Frames(122);
 		Assert.Equal("wave1", Application.loadedLevelName);
 		Assert.NotNull(GameObject.Find("Manager"));
 	}
@@ -598,7 +606,9 @@ public class JobTests {
 		Assert.Equal("All 13\nTextures 1\nAudioClips 0\nMeshes 0\nMaterials 0\nGameObjects 4\nComponents 8\n", printed);
 		Assert.Single(finder.ObjectWithCamera);
 		Assert.Equal(4, finder.AllObject.Length);
-		Assert.False(hinge.useSpring);
-		Assert.True(later.useSpring);
+		Assert.False(hinge.useSpring || later.useSpring);
+		var last = Made<HingeJoint>();
+		Frames(1);
+		Assert.True(last.useSpring);
 	}
 }
