@@ -96,11 +96,11 @@ public class EnemyAI : MonoBehaviour {
 		HPUI.fillAmount = (HP / MaxHP);
 	}
 	public virtual IEnumerator Die() {
-		((CapsuleCollider)gameObject.GetComponent(typeof(CapsuleCollider))).height = 0.1f;
+		gameObject.GetComponent<CapsuleCollider>().height = 0.1f;
 		Instantiate(Explosion, transform.position, transform.rotation);
-		((GameManager)Manager.GetComponent(typeof(GameManager))).Score = ((GameManager)Manager.GetComponent(typeof(GameManager))).Score + 1;
-		((GameManager)Manager.GetComponent(typeof(GameManager))).ZombieKilled = ((GameManager)Manager.GetComponent(typeof(GameManager))).ZombieKilled + 1;
-		((NavMeshAgent)gameObject.GetComponent(typeof(NavMeshAgent))).enabled = false;
+		Manager.GetComponent<GameManager>().Score += 1;
+		Manager.GetComponent<GameManager>().ZombieKilled += 1;
+		gameObject.GetComponent<NavMeshAgent>().enabled = false;
 		gameObject.tag = "Untagged";
 		Ani.SetBool("die", true);
 		yield return new WaitForSeconds(5f);

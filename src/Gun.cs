@@ -38,7 +38,7 @@ public class Gun : MonoBehaviour {
 	public virtual void Start() {
 		// Tag-based stats below override the constructor defaults; an unlisted tag keeps 30 rounds
 		// at one shot per second.
-		Ani = (Animator)gameObject.GetComponent("Animator");
+		Ani = gameObject.GetComponent<Animator>();
 		if (gameObject.tag == "Pm40") {
 			Ammo = 7;
 			BulletPerMagazine = 7;

@@ -37,8 +37,8 @@ public class ObjectWithScriptFinder : MonoBehaviour
     {
 
         // Both arrays are rebuilt every frame.
-        ObjectWithCamera = (Camera[])FindObjectsOfType(typeof(Camera)) as Camera[];
-        AllObject = (GameObject[])FindObjectsOfType(typeof(GameObject)) as GameObject[];
+        ObjectWithCamera = FindObjectsOfType(typeof(Camera)) as Camera[];
+        AllObject = FindObjectsOfType(typeof(GameObject)) as GameObject[];
         foreach (HingeJoint hinge in this.hinges)
         {
             // Runs every frame, so any spring turned on elsewhere is turned off by the next frame.
@@ -49,12 +49,12 @@ public class ObjectWithScriptFinder : MonoBehaviour
     {
         // FindObjectsOfTypeAll also counts loaded assets and inactive objects, not just those in
         // the scene.
-        GUILayout.Label("All " + ((Object[])Resources.FindObjectsOfTypeAll(typeof(Object))).Length);
-        GUILayout.Label("Textures " + ((Texture[])Resources.FindObjectsOfTypeAll(typeof(Texture))).Length);
-        GUILayout.Label("AudioClips " + ((AudioClip[])Resources.FindObjectsOfTypeAll(typeof(AudioClip))).Length);
-        GUILayout.Label("Meshes " + ((Mesh[])Resources.FindObjectsOfTypeAll(typeof(Mesh))).Length);
-        GUILayout.Label("Materials " + ((Material[])Resources.FindObjectsOfTypeAll(typeof(Material))).Length);
-        GUILayout.Label("GameObjects " + ((GameObject[])Resources.FindObjectsOfTypeAll(typeof(GameObject))).Length);
-        GUILayout.Label("Components " + ((Component[])Resources.FindObjectsOfTypeAll(typeof(Component))).Length);
+        GUILayout.Label("All " + Resources.FindObjectsOfTypeAll(typeof(Object)).Length);
+        GUILayout.Label("Textures " + Resources.FindObjectsOfTypeAll(typeof(Texture)).Length);
+        GUILayout.Label("AudioClips " + Resources.FindObjectsOfTypeAll(typeof(AudioClip)).Length);
+        GUILayout.Label("Meshes " + Resources.FindObjectsOfTypeAll(typeof(Mesh)).Length);
+        GUILayout.Label("Materials " + Resources.FindObjectsOfTypeAll(typeof(Material)).Length);
+        GUILayout.Label("GameObjects " + Resources.FindObjectsOfTypeAll(typeof(GameObject)).Length);
+        GUILayout.Label("Components " + Resources.FindObjectsOfTypeAll(typeof(Component)).Length);
     }
 }

@@ -37,7 +37,7 @@ public class PlayerManager : MonoBehaviour {
 	public virtual void Update() {
 		HPUI.fillAmount = (HP / MaxHP);
 		MousePos = Input.mousePosition;
-		((GameManager)GameM.GetComponent(typeof(GameManager))).gold = gold;
+		GameM.GetComponent<GameManager>().gold = gold;
 		// HP must fall below zero, so two 50-point hits leave 0 and a third is needed.
 		if (!(HP >= 0)) Application.LoadLevel("GameOver");
 		X = Input.GetAxis("Mouse X");

@@ -42,13 +42,7 @@ namespace UnityEngine {
 			return component;
 		}
 		public T GetComponent<T>() where T : Component {
-			return (T)GetComponent(typeof(T));
-		}
-		public Component GetComponent(Type type) {
-			return components.FirstOrDefault(type.IsInstanceOfType);
-		}
-		public Component GetComponent(string type) {
-			return components.FirstOrDefault(c => c.GetType().Name == type);
+			return (T)components.FirstOrDefault(c => c is T);
 		}
 		public void BroadcastMessage(string methodName, object value) {
 			foreach (var component in components.ToArray()) Engine.Call(component, methodName, value);
