@@ -49,8 +49,7 @@ public class GameManager : MonoBehaviour
     }
     public virtual void ResetZRotaion()
     {
-        float z = 0;
-        Player.localEulerAngles = new Vector3(Player.localEulerAngles.x, Player.localEulerAngles.y, z);
+        Player.localEulerAngles = new Vector3(Player.localEulerAngles.x, Player.localEulerAngles.y, 0);
     }
     public virtual void SoundManager()
     {
@@ -94,8 +93,7 @@ public class GameManager : MonoBehaviour
         Load();
         // Overrides the value just loaded with the current scene name.
         LevelToLoad = Application.loadedLevelName;
-        // -1 is SleepTimeout.NeverSleep, so the screen stays on.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         DLight.active = false;
         ZombieSpawner.active = false;
         PlayingObject.active = false;

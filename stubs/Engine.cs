@@ -251,6 +251,9 @@ namespace UnityEngine {
 	public static class Screen {
 		public static int sleepTimeout { get; set; }
 	}
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
 
 	public static class Debug {
 		public static void Log(object message) {
