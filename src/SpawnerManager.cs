@@ -20,12 +20,12 @@ public class SpawnerManager : MonoBehaviour
     }
     public virtual void FindPlayer()
     {
-        // Needs at least one object tagged "Player"; with none, FindClosestEnemy returns null and
+        // Needs at least one object tagged "Player"; with none, FindClosestPlayer returns null and
         // Player has no transform to read.
-        Player = FindClosestEnemy();
+        Player = FindClosestPlayer();
         DistanceToPlayer = Vector3.Distance(Player.transform.position, transform.position);
     }
-    public virtual GameObject FindClosestEnemy()
+    public virtual GameObject FindClosestPlayer()
     {
         GameObject[] gos;
         gos = GameObject.FindGameObjectsWithTag("Player");
