@@ -1,4 +1,4 @@
-// One test a job of ../shared/jobs.md (numbered as there), through the example's scenes or an object
+// One test a job that the scripts offer, through the example's scenes or an object
 // built here, then the rules that the jobs rest on. The engine stand-in is static: one test at a time.
 using System;
 using System.IO;
